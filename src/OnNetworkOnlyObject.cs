@@ -1,0 +1,20 @@
+using UnityEngine;
+
+/// <summary>
+/// Hides this object when the device has no network.
+/// </summary>
+public class OnNetworkOnlyObject : MonoBehaviour {
+	public OnNetworkOnlyObject() {}
+	void Start () {
+		if (Application.internetReachability == NetworkReachability.NotReachable){
+			gameObject.SetActive(false);
+		}else{
+
+		}
+
+	}
+	
+	// Update is called once per frame
+	void Update () {
+	}
+}

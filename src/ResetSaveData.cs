@@ -1,0 +1,13 @@
+using UnityEngine;
+
+/// <summary>
+/// Writes startNum under saveName every time the scene starts.
+/// </summary>
+public class ResetSaveData : MonoBehaviour {
+	public string saveName;
+	public int startNum;
+	// Use this for initialization
+	void Start () {
+		PlayerPrefs.SetInt(saveName,startNum);
+	}
+}
