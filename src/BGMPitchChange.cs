@@ -1,5 +1,10 @@
 using UnityEngine;
 
+public enum plusFlag{
+	plus,
+	minus
+}
+
 /// <summary>
 /// After delayTime, steps bgm.pitch by plusPitch every 0.1 seconds until it reaches newPitch, then
 /// clamps it.

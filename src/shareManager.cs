@@ -1,6 +1,11 @@
 using UnityEngine;
 using System;
 
+public enum Sns{
+	Twitter,
+	Facebook
+}
+
 /// <summary>
 /// Share manager.　
 /// </summary>
