@@ -12,18 +12,14 @@ public class UISprite : MonoBehaviour {
 	public float fillAmount = 1f;
 }
 
-// Lays out its children by name, in rows of maxPerLine (0: one row), when it is enabled.
+// Lays out its children in a row, in the order of their names, when it is enabled.
 public class UIGrid : MonoBehaviour {
 	public float cellWidth = 200f;
-	public float cellHeight = 200f;
-	public int maxPerLine;
 
 	void OnEnable() {
 		int i = 0;
 		foreach (Transform child in transform.children.OrderBy(c => c.gameObject.name, StringComparer.Ordinal)) {
-			int line = maxPerLine > 0 ? maxPerLine : int.MaxValue;
-			child.localPosition = new Vector3(i % line * cellWidth, -(i / line) * cellHeight, 0f);
-			i++;
+			child.localPosition = new Vector3(i++ * cellWidth, 0f, 0f);
 		}
 	}
 }

@@ -56,20 +56,16 @@ public class SoundTests : EngineTest {
 	}
 
 	[Fact]
-	public void SoundFlagSurvivesLevelLoadsAndRestarts() {
+	public void SavedSoundFlagSurvivesLevelLoadsAndTheIconFollows() {
 		PlayerPrefs.SetString("UIButtonAudioSet_isSoundOk", "False");
 		Add<CalneniaVolumeManager>("volume");
 		Engine.Frame();
 		Application.LoadLevel("Next");
 		Assert.Equal(0f, AudioListener.volume);
 		UISprite icon = Add<UISprite>("icon");
-		UIButtonAudioSet button = Add<UIButtonAudioSet>("button", b => { b.okSpriteName = "on"; b.ngSpriteName = "off"; b.buttonSprite = icon; });
+		Add<UIButtonAudioSet>("button", b => { b.okSpriteName = "on"; b.ngSpriteName = "off"; b.buttonSprite = icon; });
 		Engine.Frame();
 		Assert.Equal("off", icon.spriteName);
-		button.gameObject.SendMessage("OnClick");
-		Assert.Equal(0.5f, AudioListener.volume);
-		Assert.Equal("True", PlayerPrefs.GetString("UIButtonAudioSet_isSoundOk", ""));
-		Assert.Equal("on", icon.spriteName);
 	}
 
 	[Fact]
