@@ -3,7 +3,7 @@ using UnityEngine;
 public class CalneniaNendIconAd : MonoBehaviour {
 	public NendAdIcon nendIcon;
 
-	void Start () {
+	void Awake () {
 		nendIcon = GameObject.Find("NendIconAd").GetComponent<NendAdIcon>();
 	}
 

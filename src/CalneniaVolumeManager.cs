@@ -6,7 +6,7 @@ using UnityEngine;
 public class CalneniaVolumeManager : MonoBehaviour {
 
 	bool isSoundOk = true;
-	void Start () {
+	void Awake () {
 		gameObject.name = "CalneniaVolumeManager";
 		DontDestroyOnLoad(gameObject);
 		// The stored string must be "true" or "false", since bool.Parse rejects anything else.

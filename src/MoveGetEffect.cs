@@ -11,7 +11,7 @@ public class MoveGetEffect : MonoBehaviour {
 	void Start () {
 		// Starts facing a random point up to 320 units left or right and 100 units above, so each
 		// effect curves along its own path.
-		transform.rotation = Quaternion.LookRotation(new Vector3(transform.localPosition.x + Random.Range(-320,320),transform.localPosition.y + 100f ,transform.localPosition.z));
+		transform.rotation = Quaternion.LookRotation(new Vector3(transform.localPosition.x + Random.Range(-320,320),transform.localPosition.y + 100f ,transform.localPosition.z) - transform.localPosition);
 	}
 	
 	// Update is called once per frame

@@ -8,7 +8,7 @@ public class calneniaAudioLocalize : MonoBehaviour {
 
 	void Start () {
 		language = Application.systemLanguage.ToString();
-	#if !UNITY_IPHONE || UNITY_EDITOR
+	#if UNITY_ANDROID && !UNITY_EDITOR
 		AndroidJavaObject currentLocale = new AndroidJavaClass("java/util/Locale").CallStatic<AndroidJavaObject>("getDefault");
 		language = currentLocale.Call<string>("getLanguage");
 		if (language=="ja"){

@@ -10,7 +10,7 @@ public class calneniaResultVoice : MonoBehaviour {
 	string language;
 	void Start () {
 		language = Application.systemLanguage.ToString();
-	#if !UNITY_IPHONE || UNITY_EDITOR
+	#if UNITY_ANDROID && !UNITY_EDITOR
 		AndroidJavaObject currentLocale = new AndroidJavaClass("java/util/Locale").CallStatic<AndroidJavaObject>("getDefault");
 		language = currentLocale.Call<string>("getLanguage");
 		if (language == "ja"){

@@ -15,7 +15,7 @@ public class calneniaScreenCapture : MonoBehaviour {
 	void Update () {
 		if (Input.GetKeyUp (KeyCode.C)){
 			// captureSize is the resolution multiplier.
-			Application.CaptureScreenshot(Time.deltaTime.ToString()+".png",captureSize);
+			Application.CaptureScreenshot(Time.realtimeSinceStartup.ToString()+".png",captureSize);
 		}
 	}
 }

@@ -145,7 +145,11 @@ public class EffectTests : EngineTest {
 		Application.LoadLevel("Next");
 		Engine.Release(KeyCode.C);
 		Engine.Frame();
-		Assert.Equal(new[] { "CaptureScreenshot " + Time.deltaTime + ".png x2" }, Said("CaptureScreenshot"));
+		string first = "CaptureScreenshot " + Time.realtimeSinceStartup + ".png x2";
+		Engine.Release(KeyCode.C);
+		Engine.Frame();
+		Assert.Equal(new[] { first, "CaptureScreenshot " + Time.realtimeSinceStartup + ".png x2" }, Said("CaptureScreenshot"));
+		Assert.NotEqual(first, Said("CaptureScreenshot")[1]);
 		GameObject a = Hidden("itemA"), b = Hidden("itemB");
 		Add<calneniaItemCapture>("items", c => c.captureItems = new[] { a, b });
 		Engine.Frame();
@@ -155,7 +159,7 @@ public class EffectTests : EngineTest {
 		Assert.True(b.activeSelf);
 		Engine.Run(1f);
 		Assert.False(b.activeSelf);
-		Assert.Equal(new[] { "itemA.png x0", "itemB.png x0" }, Said("CaptureScreenshot").Skip(1).Select(l => l.Substring(18)));
+		Assert.Equal(new[] { "itemA.png x0", "itemB.png x0" }, Said("CaptureScreenshot").Skip(2).Select(l => l.Substring(18)));
 	}
 
 	[Fact]

@@ -21,7 +21,7 @@ public class PlatformTests : EngineTest {
 		Engine.Frame();
 		go.SetActive(false);
 		go.SetActive(true);
-		Assert.Equal(new[] { "NendAdIcon Hide", "NendAdIcon Show" }, Said("NendAdIcon"));
+		Assert.Equal(new[] { "NendAdIcon Show", "NendAdIcon Hide", "NendAdIcon Show" }, Said("NendAdIcon"));
 	}
 
 	[Fact]
