@@ -22,28 +22,28 @@ public class CalneniaFlagDebug : MonoBehaviour {
 			// FULL OPEN unlocks all 20 characters through the stored level order, sets level to 20
 			// and marks the ending as seen.
 			if (GUI.Button(new Rect(0,screenHeight/2,screenWidth/3, 100), "FULL OPEN")){
-				int[] myInts=null;
-				myInts = new int[20];
+				int[] levelOrder=null;
+				levelOrder = new int[20];
 				// Uses the saved order if one exists; otherwise it writes the identity order 0 to
 				// 19 and marks it as created.
 				if (PlayerPrefs.GetInt("isOrderCreated",0) == 1){
 					for(int i = 0; i < 20;i++){
-						myInts[i] = PlayerPrefs.GetInt("levelOrder"+i.ToString("00"),0);
+						levelOrder[i] = PlayerPrefs.GetInt("levelOrder"+i.ToString("00"),0);
 					}
 				}else{
-					int[] originalInts = new int[]{0,1,2,3,4,5,6,7,8,9,10,11,12,13,14,15,16,17,18};
+					int[] defaultOrder = new int[]{0,1,2,3,4,5,6,7,8,9,10,11,12,13,14,15,16,17,18};
 					for (int i = 0; i < 19; i++){
-						PlayerPrefs.SetInt("levelOrder"+i.ToString("00"),originalInts[i]);
-						myInts[i] = originalInts[i];
+						PlayerPrefs.SetInt("levelOrder"+i.ToString("00"),defaultOrder[i]);
+						levelOrder[i] = defaultOrder[i];
 					}
 					PlayerPrefs.SetInt("levelOrder19",19);
-					myInts[19] = 19;
+					levelOrder[19] = 19;
 					PlayerPrefs.SetInt("isOrderCreated",1);
 				}
 				for (int i=0;i < 20; i++){
 					// Unlocks by the index stored in the order, so the same 20 keys are set either
 					// way.
-					PlayerPrefs.SetInt("zukanOk"+myInts[i].ToString("00"),1);
+					PlayerPrefs.SetInt("zukanOk"+levelOrder[i].ToString("00"),1);
 				}
 				PlayerPrefs.SetInt("level",20);
 				PlayerPrefs.SetInt("ending",1);

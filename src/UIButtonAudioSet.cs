@@ -7,13 +7,13 @@ public class UIButtonAudioSet : MonoBehaviour {
 	public string okSpriteName;
 	public string ngSpriteName;
 	public UISprite buttonSprite;
-	CalneniaVolumeManager notification;
+	CalneniaVolumeManager volumeManager;
 	// Use this for initialization
 	void Start () {
 		// Without a volume manager in the scene, clicks and the icon do nothing.
-		GameObject tempObj = GameObject.Find("CalneniaVolumeManager");
-		if (tempObj != null){
-			notification = tempObj.GetComponent<CalneniaVolumeManager>();
+		GameObject managerObj = GameObject.Find("CalneniaVolumeManager");
+		if (managerObj != null){
+			volumeManager = managerObj.GetComponent<CalneniaVolumeManager>();
 		}
 		SetSprite();
 	}
@@ -21,20 +21,20 @@ public class UIButtonAudioSet : MonoBehaviour {
 		ChangeFlag();
 	}
 	void ChangeFlag(){
-		if(null != notification){
-			if (notification.GetSoundOk()){
-				notification.SetSoundFlag(false);
+		if(null != volumeManager){
+			if (volumeManager.GetSoundOk()){
+				volumeManager.SetSoundFlag(false);
 				// The sprite is updated after the flag so it shows the new state.
 				SetSprite();
 			}else{
-				notification.SetSoundFlag(true);
+				volumeManager.SetSoundFlag(true);
 				SetSprite();
 			}
 		}
 	}
 	void SetSprite(){
-		if(null != notification){
-			if(notification.GetSoundOk()){
+		if(null != volumeManager){
+			if(volumeManager.GetSoundOk()){
 				buttonSprite.spriteName = okSpriteName;
 			}else{
 				buttonSprite.spriteName = ngSpriteName;

@@ -9,17 +9,17 @@ public class UIPlayVideoAd : MonoBehaviour
     void Start()
     {
         // Looks the object up once; if it is missing, clicks do nothing.
-        GameObject hObj = GameObject.Find("calneniaTapjoy");
-        if (hObj != null) {
-            tapjoy = hObj.GetComponent<CalneniaTapjoy>();
+        GameObject tapjoyObj = GameObject.Find("calneniaTapjoy");
+        if (tapjoyObj != null) {
+            tapjoy = tapjoyObj.GetComponent<CalneniaTapjoy>();
         }
     }
 
     void OnClick() {
-        StartCoroutine(OpenWall());
+        StartCoroutine(OpenVideo());
     }
 
-    private IEnumerator OpenWall()
+    private IEnumerator OpenVideo()
     {
         // Short delay before the ad opens; if the object is gone, nothing is shown or saved.
         yield return new WaitForSeconds(0.1f);

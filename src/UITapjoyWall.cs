@@ -7,9 +7,9 @@ public class UITapjoyWall : MonoBehaviour
 
     void Start()
     {
-        GameObject hObj = GameObject.Find("calneniaTapjoy");
-        if (hObj != null) {
-            tapjoy = hObj.GetComponent<CalneniaTapjoy>();
+        GameObject tapjoyObj = GameObject.Find("calneniaTapjoy");
+        if (tapjoyObj != null) {
+            tapjoy = tapjoyObj.GetComponent<CalneniaTapjoy>();
         }
     }
 

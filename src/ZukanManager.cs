@@ -13,7 +13,7 @@ public class ZukanManager : MonoBehaviour {
 	int maxLevel;
 	bool isEnding;
 	UIGrid gridObj;
-	ZukanListSet[] sweetsList;
+	ZukanListSet[] listSets;
 	bool isCreated;
 	CalneniaAdmob admob;
 	// Use this for initialization
@@ -25,7 +25,7 @@ public class ZukanManager : MonoBehaviour {
 		}
 		maxLevel = status.zukanStatus.Length;
 		gridObj = listRootObj.GetComponent<UIGrid> ();
-		sweetsList = new ZukanListSet[maxLevel];
+		listSets = new ZukanListSet[maxLevel];
 		// Cells are built once in Start. Before that, OnEnable's reset does nothing, because
 		// isCreated is still false.
 		ZukanCreate ();
@@ -47,7 +47,7 @@ public class ZukanManager : MonoBehaviour {
 		if (isCreated){
 			Debug.Log("ZukanManager:ZukanReset");
 			for (int n=0;n<maxLevel;n++){
-				sweetsList[n].ResetListObj(n,popupObj);
+				listSets[n].ResetListObj(n,popupObj);
 			}
 			SetCompleteGauge ();
 		}
@@ -57,8 +57,8 @@ public class ZukanManager : MonoBehaviour {
 		Debug.Log ("ZukanCreate" + maxLevel.ToString ());
 		for (int n=0;n<maxLevel;n++){
 			GameObject obj = NGUITools.AddChild(listRootObj,listObj);
-			sweetsList[n] = obj.GetComponent<ZukanListSet>();
-			sweetsList[n].ResetListObj(n,popupObj);
+			listSets[n] = obj.GetComponent<ZukanListSet>();
+			listSets[n].ResetListObj(n,popupObj);
 		}
 		// Enables UIGrid after all children are added so it lays them out.
 		gridObj.enabled = true;
