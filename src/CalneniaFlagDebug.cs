@@ -22,8 +22,7 @@ public class CalneniaFlagDebug : MonoBehaviour {
 			// FULL OPEN unlocks all 20 characters through the stored level order, sets level to 20
 			// and marks the ending as seen.
 			if (GUI.Button(new Rect(0,screenHeight/2,screenWidth/3, 100), "FULL OPEN")){
-				int[] levelOrder=null;
-				levelOrder = new int[20];
+				int[] levelOrder = new int[20];
 				// Uses the saved order if one exists; otherwise it writes the identity order 0 to
 				// 19 and marks it as created.
 				if (PlayerPrefs.GetInt("isOrderCreated",0) == 1){

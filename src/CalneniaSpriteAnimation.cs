@@ -20,7 +20,6 @@ public class CalneniaSpriteAnimation : MonoBehaviour {
 	float timeNow;
 	UISprite sprite;
 	public bool isFeaverMode;
-	public CalneniaSpriteAnimation() {}
 	void Start () {
 		Init();
 	}

@@ -4,7 +4,6 @@ using UnityEngine;
 /// Hides this object when the device has no network.
 /// </summary>
 public class OnNetworkOnlyObject : MonoBehaviour {
-	public OnNetworkOnlyObject() {}
 	void Start () {
 		if (Application.internetReachability == NetworkReachability.NotReachable){
 			gameObject.SetActive(false);

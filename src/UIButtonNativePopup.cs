@@ -48,6 +48,6 @@ public class UIButtonNativePopup : MonoBehaviour
 	}
 
 	void ShowPopup(){
-		AndroidMessage popup = AndroidMessage.Create (titleText, messageText);
+		AndroidMessage.Create (titleText, messageText);
 	}
 }

@@ -54,7 +54,7 @@ public class UIPowerupButton : MonoBehaviour {
 			priceLabel.text = 0.ToString(priceFormat);
 		}
 		// Gauge fill is level divided by the level count; with 4 prices, level 1 fills 0.25.
-		gaugeSprite.fillAmount = (float)levelNow/(float)prices.Length;
+		gaugeSprite.fillAmount = (float)levelNow/prices.Length;
 
 	}
 }
