@@ -1,4 +1,4 @@
-// J6-J9: the collection book, its detail popup, the interstitial on close, sharing.
+// The collection book, its detail popup, the interstitial on close, sharing.
 public class BookTests : EngineTest {
 	static readonly Color notHave = new Color(0f, 0f, 0f, 0.5f);
 	readonly ZukanStatus status = new ZukanStatus {

@@ -1,4 +1,4 @@
-// J10-J15: upgrades, the coin shop, debug flags, start values, scene flow.
+// Upgrades, the coin shop, debug flags, start values, scene flow.
 public class EconomyTests : EngineTest {
 	UILabel coins, price;
 	UISprite gauge;

@@ -1,4 +1,4 @@
-// J25-J35: animations, effects, timers, frame rate, screen size, screenshots, online-only objects.
+// Animations, effects, timers, frame rate, screen size, screenshots, online-only objects.
 public class EffectTests : EngineTest {
 	static Animation Animated(string name, params string[] clips) {
 		Animation anim = new GameObject(name).AddComponent<Animation>();

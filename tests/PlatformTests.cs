@@ -1,4 +1,4 @@
-// J16-J24: analytics, ads, more games, native popup, review, platform sign-in.
+// Analytics, ads, more games, native popup, review, platform sign-in.
 public class PlatformTests : EngineTest {
 	[Fact]
 	public void AnalyticsSessionFollowsPauseAndResume() {

@@ -1,4 +1,4 @@
-// J1-J5: BGM, pitch, sound switch, language, local notifications.
+// BGM, pitch, sound switch, language, local notifications.
 public class SoundTests : EngineTest {
 	[Fact]
 	public void BgmSpawnsOnceAndOutlivesLevelLoads() {
